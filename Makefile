@@ -1,0 +1,18 @@
+# Builds the native library's stand-in (stubs/) and the C# projects; runs the tests and the example.
+STUB = stubs/REMOTECONTROL64.DLL
+export LD_LIBRARY_PATH := $(CURDIR)/stubs
+
+.PHONY: all test example
+
+all: $(STUB)
+	dotnet build tests
+
+$(STUB): stubs/remotecontrol.c
+	gcc -shared -fPIC -O2 -Wall -o $@ $< -lm
+
+test: $(STUB)
+	xvfb-run -a dotnet test tests
+
+example: $(STUB)
+	dotnet build 001_part/example
+	mono 001_part/example/bin/Debug/net48/Example.exe stubs/REMOTECONTROL.CSV
