@@ -2,7 +2,7 @@
 STUB = stubs/REMOTECONTROL64.DLL
 export LD_LIBRARY_PATH := $(CURDIR)/stubs
 
-.PHONY: all test example
+.PHONY: all test example rctest
 
 all: $(STUB)
 	dotnet build tests
@@ -16,3 +16,7 @@ test: $(STUB)
 example: $(STUB)
 	dotnet build 001_part/example
 	mono 001_part/example/bin/Debug/net48/Example.exe stubs/REMOTECONTROL.CSV
+
+rctest: $(STUB)
+	dotnet build 002_rctest
+	cd stubs && mono ../002_rctest/bin/Debug/net48/rctest.exe
