@@ -275,6 +275,7 @@ public class RC
         {
             ErrorCode = rcDisconnect2(handle);
         }
+        SetErrorString();
         return (ErrorCode == RMTCTRLERR_OK);
     }
 
@@ -925,13 +926,14 @@ public class RC
     }
 
     /// <summary>
-    /// Makes two native calls in a row, and ErrorCode and ErrorString end up holding the result of
-    /// the second one.
+    /// Makes two native calls in a row. ErrorCode and ErrorString hold the result of the first one
+    /// when it fails, and of the second one otherwise.
     /// </summary>
     public bool GetMinMax(string device, string register, out double min, out double max)
     {
         byte[] bdevice = new byte[500];
         byte[] bregister = new byte[500];
+        Int32 minerror;
 
         Str2ByteStr(device, bdevice);
         Str2ByteStr(register, bregister);
@@ -939,6 +941,7 @@ public class RC
         {
             ErrorCode = rcGetRegMinVal264(handle, bdevice, bregister, out min);
             SetErrorString();
+            minerror = ErrorCode;
             ErrorCode = rcGetRegMaxVal264(handle, bdevice, bregister, out max);
             SetErrorString();
         }
@@ -946,7 +949,13 @@ public class RC
         {
             ErrorCode = rcGetRegMinVal2(handle, bdevice, bregister, out min);
             SetErrorString();
+            minerror = ErrorCode;
             ErrorCode = rcGetRegMaxVal2(handle, bdevice, bregister, out max);
+            SetErrorString();
+        }
+        if (minerror != RMTCTRLERR_OK)
+        {
+            ErrorCode = minerror;
             SetErrorString();
         }
         return (ErrorCode == RMTCTRLERR_OK);
