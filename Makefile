@@ -14,9 +14,9 @@ test: $(STUB)
 	xvfb-run -a dotnet test tests
 
 example: $(STUB)
-	dotnet build 001_part/example
-	mono 001_part/example/bin/Debug/net48/Example.exe stubs/REMOTECONTROL.CSV
+	dotnet build RC/example
+	mono RC/example/bin/Debug/net48/Example.exe stubs/REMOTECONTROL.CSV
 
 rctest: $(STUB)
-	dotnet build 002_rctest
-	cd stubs && mono ../002_rctest/bin/Debug/net48/rctest.exe
+	dotnet build rctest
+	cd stubs && mono ../rctest/bin/Debug/net48/rctest.exe
